@@ -75,8 +75,7 @@ namespace Scope.Metadata.Contract
 
             if (null == jobInfo)
             {
-                // The reported parameter name differs from the actual name, jobInfo.
-                throw new ArgumentNullException("scopeJobInfo");
+                throw new ArgumentNullException("jobInfo");
             }
 
             // The sequence is stored without being enumerated, so a lazy query is evaluated when
