@@ -171,7 +171,7 @@ namespace Scope.Metadata.Contract
             {
                 return HasThirdPart() && AsTwoParts() == name;
             }
-            return HasSecondPart() && AsOnePart() == name;
+            return HasSecondPart() && !HasThirdPart() && AsOnePart() == name;
         }
 
         internal bool HasThirdPart()
