@@ -61,8 +61,8 @@ namespace Scope.Metadata.Contract
         }
 
         /// <summary>
-        /// Caches one serializer per runtime type; the plain Dictionary has no locking, so
-        /// concurrent first calls for a type can race.
+        /// Caches one serializer per runtime type; ToJson locks it, as jobs may be logged from
+        /// several threads at once.
         /// </summary>
         private static readonly Dictionary<Type, System.Runtime.Serialization.Json.DataContractJsonSerializer> JsonSerializers = new Dictionary<Type, System.Runtime.Serialization.Json.DataContractJsonSerializer>();
 
@@ -70,11 +70,14 @@ namespace Scope.Metadata.Contract
         {
             var type = metadataObject.GetType();
             System.Runtime.Serialization.Json.DataContractJsonSerializer jsonSerializer;
-            if (!JsonSerializers.TryGetValue(type, out jsonSerializer))
+            lock (JsonSerializers)
             {
-                jsonSerializer =
-                    JsonSerializers[type] =
-                        new System.Runtime.Serialization.Json.DataContractJsonSerializer(type, MetadataJobKnownTypes());
+                if (!JsonSerializers.TryGetValue(type, out jsonSerializer))
+                {
+                    jsonSerializer =
+                        JsonSerializers[type] =
+                            new System.Runtime.Serialization.Json.DataContractJsonSerializer(type, MetadataJobKnownTypes());
+                }
             }
             var stream = new MemoryStream();
             jsonSerializer.WriteObject(stream, metadataObject);
