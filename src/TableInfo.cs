@@ -1,4 +1,3 @@
-using Scope.Metadata.Contract;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,9 +108,9 @@ namespace Scope.Metadata.Contract
 
         internal bool HasClusteredColumnstoreIndex()
         {
-            // The index with IndexId 1 is treated as the table's primary row index. Only the first
-            // such index is checked.
-            var rowIndex = this.IndexList.Where(x => x.IndexId == 1);
+            // The clustered index is treated as the table's primary row index. Only the first such
+            // index is checked.
+            var rowIndex = this.IndexList.Where(x => x.IndexId == IndexInfo.ClusteredId);
             return rowIndex.Any() && rowIndex.First().IsColumnstore;
         }
     }
