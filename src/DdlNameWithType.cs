@@ -37,8 +37,7 @@ namespace Scope.Metadata.Contract
             using (var xmlReader = XmlReader.Create(new StringReader(nameXml)))
             {
                 var serializer = new DataContractSerializer(typeof(DdlName), MetadataUtilities.MetadataJobKnownEntityTypes);
-                var nameNamespaceObject = serializer.ReadObject(xmlReader);
-                Name = nameNamespaceObject as DdlName;
+                Name = serializer.ReadObject(xmlReader) as DdlName;
             }
            
             // Type.GetType with only a full name finds types in the calling assembly or mscorlib;
